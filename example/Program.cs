@@ -29,23 +29,19 @@ public static class Program
     public static void Run(string line)
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        GameObject target = words.Length > 1 ? GameObject.Find(words[0]) : null;
         if (words.Length > 1 && words[0] == "key")
         {
             Input.key = Enum.Parse<KeyCode>(words[1]);
         }
-        else if (target == null)
-        {
-            Console.WriteLine("No active object for: " + line + " (type OBJECT METHOD [x y z], or key Escape)");
-            return;
-        }
-        else if (words.Length == 5)
-        {
-            target.SendMessage(words[1], new Vector3(float.Parse(words[2]), float.Parse(words[3]), float.Parse(words[4])));
-        }
         else
         {
-            target.SendMessage(words[1]);
+            GameObject target = words.Length > 1 ? GameObject.Find(words[0]) : null;
+            if (target == null)
+            {
+                Console.WriteLine("No active object for: " + line + " (type OBJECT METHOD [x y z], or key Escape)");
+                return;
+            }
+            target.SendMessage(words[1], words.Length == 5 ? new Vector3(float.Parse(words[2]), float.Parse(words[3]), float.Parse(words[4])) : null);
         }
         Application.Frame();
     }
