@@ -31,7 +31,12 @@ public static class Program
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words.Length > 1 && words[0] == "key")
         {
-            Input.key = Enum.Parse<KeyCode>(words[1]);
+            if (!Enum.TryParse(words[1], out KeyCode key))
+            {
+                Console.WriteLine("No key: " + words[1] + " (type key Escape)");
+                return;
+            }
+            Input.key = key;
         }
         else
         {

@@ -50,15 +50,8 @@ public class PopupConfirm : MonoBehaviour
         tweenAlpha.PlayForward();
         tweenPosition.PlayForward();
 
-        if (OnActionYes != null)
-        {
-            this.OnActionYes = OnActionYes;
-        }
-
-        if (OnActionNo != null)
-        {
-            this.OnActionNo = OnActionNo;
-        }
+        this.OnActionYes = OnActionYes;
+        this.OnActionNo = OnActionNo;
     }
 
     /// <summary>

@@ -220,6 +220,7 @@ public class PopupSettings : MonoBehaviour
             tweenAlpha.PlayReverse();
             tweenPosition.PlayReverse();
             SettingControlManager.Instance.ShowFade();
+            tweenPosition.onFinished.Remove(tweenPosDel);
             tweenPosDel = new EventDelegate(OnFinish1);
             tweenPosition.onFinished.Add(tweenPosDel);
             return;
@@ -271,6 +272,7 @@ public class PopupSettings : MonoBehaviour
     {
         tweenAlpha.PlayReverse();
         tweenPosition.PlayReverse();
+        tweenPosition.onFinished.Remove(tweenPosDel);
         tweenPosDel = new EventDelegate(OnFinish);
         tweenPosition.onFinished.Add(tweenPosDel);
     }
