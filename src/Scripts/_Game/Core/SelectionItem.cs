@@ -30,7 +30,7 @@ public class SelectionItem : MonoBehaviour
     private void OnClick()
     {
         SoundManager.Instance.PlaySound(EncryptManager.decode("IzxxFh0dWg4AWg=="));
-        if (SelectionManager.Instance.CantNotRemove())
+        if (SelectionManager.Instance.CannotRemove())
         {
             return;
         }

@@ -119,10 +119,10 @@ public class SelectionManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Cants the not remove.
+    /// Cannot remove: only one tower is put.
     /// </summary>
-    /// <returns><c>true</c>, if not remove was caned, <c>false</c> otherwise.</returns>
-    public bool CantNotRemove()
+    /// <returns><c>true</c>, if the last put tower can't be removed, <c>false</c> otherwise.</returns>
+    public bool CannotRemove()
     {
         return selectionItemList.Count(d => d.HasPut == true) == 1;
     }
