@@ -221,7 +221,7 @@ public class PopupSettings : MonoBehaviour
             tweenPosition.PlayReverse();
             SettingControlManager.Instance.ShowFade();
             tweenPosition.onFinished.Remove(tweenPosDel);
-            tweenPosDel = new EventDelegate(OnFinish1);
+            tweenPosDel = new EventDelegate(OnFinishShowGroup);
             tweenPosition.onFinished.Add(tweenPosDel);
             return;
         }
@@ -237,7 +237,7 @@ public class PopupSettings : MonoBehaviour
     }
 
     // Finish
-    private void OnFinish1()
+    private void OnFinishShowGroup()
     {
         SettingControlManager.Instance.ShowGroup();
     }
