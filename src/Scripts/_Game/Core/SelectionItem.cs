@@ -44,8 +44,7 @@ public class SelectionItem : MonoBehaviour
                 gameObject.name = "z";
                 SelectionManager.Instance.ResetPositionPutTower();
                 iconSprite.gameObject.SetActive(false);
-                TowerSelectionItem towerSelectionItem = SelectionManager.Instance.GetTowerSelectionItem(towerAI.towerAnim);
-                towerSelectionItem.ResetLightSelect();
+                SelectionManager.Instance.GetTowerSelectionItem(towerAI.towerAnim).ResetLightSelect();
             });
         }
     }

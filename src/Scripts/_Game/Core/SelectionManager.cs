@@ -90,11 +90,10 @@ public class SelectionManager : MonoBehaviour
 
         for (int i = 0; i < towerList.Count; i++)
         {
-            TowerAI tow = towerList[i];
             var go = NGUITools.AddChild(gridTower.gameObject, towerPrefap.gameObject);
             TowerSelectionItem towerSelectionItem = go.GetComponent<TowerSelectionItem>();
             go.name = i + EncryptManager.decode("AhpZERo=");
-            towerSelectionItem.towerAI = tow;
+            towerSelectionItem.towerAI = towerList[i];
             towerSelectionItem.Init();
             this.towerSelectList.Add(towerSelectionItem);
         }
@@ -109,11 +108,10 @@ public class SelectionManager : MonoBehaviour
         List<TowerAI> towerList = TowerConfig.Instance.GetListSelectionTowerAI().OrderBy(d => d.buyCost).ToList();
         for (int i = 0; i < towerList.Count; i++)
         {
-            TowerAI towerAI = towerList[i];
             SelectionItem selectionItem = selectionItemList.FirstOrDefault(d => d.HasPut == false);
             if (selectionItem != null)
             {
-                selectionItem.Put(towerAI);
+                selectionItem.Put(towerList[i]);
             }
         }
     }

@@ -124,8 +124,7 @@ public class PopupSettings : MonoBehaviour
         {
             musicPosition.PlayReverse();
             SoundManager.Instance.MusicOn();
-            TowerSound towerSound = FindObjectOfType<TowerSound>();
-            if (towerSound != null)
+            if (FindObjectOfType<TowerSound>() != null)
             {
                 TowerSound.Instance.PlayMusic();
             }
@@ -247,15 +246,13 @@ public class PopupSettings : MonoBehaviour
     {
         if (GameContext.Instance.IsMainGame)
         {
-            Color color = new Color(0.4862745f, 0.4862745f, 0.4862745f);
-            buttonResetProgress.color = color;
+            buttonResetProgress.color = new Color(0.4862745f, 0.4862745f, 0.4862745f);
             buttonResetProgress.transform.parent.GetComponent<UIButton>().enabled = false;
             buttonResetProgress.transform.parent.GetComponent<UIButtonScale>().enabled = false;
         }
         else
         {
-            Color color = new Color(1f, 1f, 1f);
-            buttonResetProgress.color = color;
+            buttonResetProgress.color = new Color(1f, 1f, 1f);
             buttonResetProgress.transform.parent.GetComponent<UIButton>().enabled = true;
             buttonResetProgress.transform.parent.GetComponent<UIButtonScale>().enabled = true;
         }

@@ -38,7 +38,7 @@ public class ShopItem : MonoBehaviour
     public void OnClick()
     {
         SoundManager.Instance.PlaySound(EncryptManager.decode("IzxxFh0dWg4AWg=="));
-        InAppManager.Instance.PurchaseProduct(sku, new System.Action<PurchaseCallBack>((purchase) =>
+        InAppManager.Instance.PurchaseProduct(sku, (purchase) =>
         {
             if (purchase.success)
             {
@@ -52,6 +52,6 @@ public class ShopItem : MonoBehaviour
             {
                 PopupConfirm.Instance.Show(EncryptManager.decode("MBRHGA0N"), EncryptManager.decode("JgBcFwAIXQROLhccQhEMSA=="), null);
             }
-        }));
+        });
     }
 }
