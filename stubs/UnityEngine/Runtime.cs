@@ -126,6 +126,7 @@ namespace UnityEngine
     public struct Color
     {
         public float r, g, b, a;
+        public static readonly Color white = new Color(1, 1, 1);
 
         public Color(float r, float g, float b)
         {

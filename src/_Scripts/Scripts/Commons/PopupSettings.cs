@@ -252,7 +252,7 @@ public class PopupSettings : MonoBehaviour
         }
         else
         {
-            buttonResetProgress.color = new Color(1f, 1f, 1f);
+            buttonResetProgress.color = Color.white;
             buttonResetProgress.transform.parent.GetComponent<UIButton>().enabled = true;
             buttonResetProgress.transform.parent.GetComponent<UIButtonScale>().enabled = true;
         }
